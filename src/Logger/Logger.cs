@@ -23,7 +23,7 @@ namespace LoggerL
         public void Info(string msg = "", string user = "")
         {
 
-            MethodBase m = new StackFrame(1).GetMethod();
+            MethodBase m = Array.Find(new StackTrace().GetFrames(), f => f.GetMethod().DeclaringType != typeof(Logger)).GetMethod();
             string inform = m.DeclaringType.FullName + "." + m.Name + "(";
 
             foreach (ParameterInfo p in m.GetParameters())
@@ -52,7 +52,7 @@ namespace LoggerL
         }
         public void Error(Exception ex, string user = "")
         {
-            MethodBase m = new StackFrame(1).GetMethod();
+            MethodBase m = Array.Find(new StackTrace().GetFrames(), f => f.GetMethod().DeclaringType != typeof(Logger)).GetMethod();
             string inform = m.DeclaringType.FullName + "." + m.Name + "(";
 
             foreach (ParameterInfo p in m.GetParameters())
@@ -67,7 +67,6 @@ namespace LoggerL
             }
             inform += ")";
 
-            inform += ")";
             if (user.Length > 0)
             {
                 log4net.LogicalThreadContext.Properties["user"] = user;
@@ -77,7 +76,7 @@ namespace LoggerL
         public void Warning(string message = "")
         {
 
-            MethodBase m = new StackFrame(1).GetMethod();
+            MethodBase m = Array.Find(new StackTrace().GetFrames(), f => f.GetMethod().DeclaringType != typeof(Logger)).GetMethod();
             string inform = m.DeclaringType.FullName + "." + m.Name + "(";
 
             foreach (ParameterInfo p in m.GetParameters())
@@ -90,9 +89,8 @@ namespace LoggerL
             {
                 inform = inform.Substring(0, inform.Length - 2);
             }
-            inform += ")" + message;
+            inform += ") " + message;
 
-            inform += ")";
             log.Warn(inform);
         }
     }
