@@ -40,7 +40,7 @@ namespace LoggerL
             
             if (user.Length > 0)
             {
-                log4net.LogicalThreadContext.Properties["user"] = user;
+                LogicalThreadContext.Properties["user"] = user;
             }
             log.Info(inform);
             
@@ -69,7 +69,7 @@ namespace LoggerL
 
             if (user.Length > 0)
             {
-                log4net.LogicalThreadContext.Properties["user"] = user;
+                LogicalThreadContext.Properties["user"] = user;
             }
             log.Error(inform, ex);
         }
